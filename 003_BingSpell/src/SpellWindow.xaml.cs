@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Windows;
+using System.Windows.Media.Imaging;
+
+namespace Bing.Spell
+{
+    /// <summary>
+    /// Interaction logic for SpellWindow.xaml
+    /// </summary>
+    public partial class SpellWindow : Window
+    {
+        public SpellWindow()
+        {
+            InitializeComponent();
+        }
+
+        private void btnCheckSpelling_Click(object sender, RoutedEventArgs e)
+        {
+            string appID = txtAppId.Text.Trim();
+            string checkWord = txtCheckWord.Text.Trim();
+            // Cleared first so an earlier suggestion never remains beside a new check.
+            txtResults.Text = "";
+
+            if (string.IsNullOrEmpty(checkWord))
+            {
+                // An empty or all-space word sends no request and clears the image.
+                imgWordGood.Source = null;
+            }
+            else
+            {
+                SearchRequest B = new SearchRequest { AppId = appID, Query = checkWord, Market = "en-US" };
+                SpellResponse R = API.Spell(B, new SpellRequest());
+
+                // On service errors the tick or cross from the previous check stays as it was.
+                if (R.Errors.Count > 0)
+                {
+                    MessageBox.Show(
+                        bingErrorMessage(R.Errors), "Bing.API Error",
+                        MessageBoxButton.OK, MessageBoxImage.Hand);
+                }
+                else
+                {
+                    // Zero results means the service offered no correction, so the word counts as
+                    // correct; otherwise the first result's value is shown as the suggestion.
+                    updateImage(R.Total == 0);
+                    if (R.Total != 0)
+                        txtResults.Text = R.Results[0].Value;
+                }
+            }
+        }
+
+        static string bingErrorMessage(IEnumerable<Error> errors)
+        {
+            StringBuilder S = new StringBuilder();
+            // Errors are numbered from 1.
+            int N = 1;
+
+            foreach (var E in errors)
+            {
+                S.AppendFormat("Error #{0}.\r\n", N);
+                S.AppendFormat("\tMessage: {0}\r\n", E.Message);
+                S.AppendFormat("\tCode: {0}\r\n", E.Code);
+                S.AppendFormat("\tHelpUrl: {0}\r\n", E.HelpUrl);
+                S.AppendFormat("\tParameter: {0}\r\n", E.Parameter);
+                S.AppendFormat("\tValue: {0}\r\n", E.Value);
+
+                N++;
+            }
+
+            return S.ToString();
+        }
+
+        private void updateImage(bool spelledCorrectly)
+        {
+            imgWordGood.Source = spelledCorrectly ?
+                new BitmapImage(new Uri("pack://application:,,,/Images/okay.png")) :
+                new BitmapImage(new Uri("pack://application:,,,/Images/error_x.png"));
+        }
+    }
+}
