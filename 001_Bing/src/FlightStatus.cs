@@ -108,7 +108,7 @@ namespace Bing
 			var result = new FlightStatus();
 
 			result.AirlineCode = ApiHelper.GetElementValueOrDefault<string>(element, "AirlineCode", ApiHelper.FlightStatusNs);
-			result.AirlineName = ApiHelper.GetElementValueOrDefault<string>(element, "AirportName", ApiHelper.FlightStatusNs);
+			result.AirlineName = ApiHelper.GetElementValueOrDefault<string>(element, "AirlineName", ApiHelper.FlightStatusNs);
 			result.FlightNumber = ApiHelper.GetElementValueOrDefault<string>(element, "FlightNumber", ApiHelper.FlightStatusNs);
 			result.FlightName = ApiHelper.GetElementValueOrDefault<string>(element, "FlightName", ApiHelper.FlightStatusNs);
 			result.FlightHistoryId = ApiHelper.GetElementValueOrDefault<uint>(element, "FlightHistoryId", ApiHelper.FlightStatusNs);

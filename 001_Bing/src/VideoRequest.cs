@@ -60,6 +60,8 @@ namespace Bing
 					qs += string.Format("&Video.Filters={0}", filter);
 			}
 
+			qs += string.Format("&Video.SortBy={0}", SortBy);
+
 			return qs;
 		}
 	}

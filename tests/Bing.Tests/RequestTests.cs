@@ -53,11 +53,11 @@ namespace Bing.Tests
 		}
 
 		[Fact]
-		public void VideoRequestSendsCountOffsetAndFilters()
+		public void VideoRequestSendsCountOffsetFiltersAndSortOrder()
 		{
-			var request = new VideoRequest { Count = 3, Offset = 6, Filters = new[] { "Duration:Short", "Resolution:High" } };
+			var request = new VideoRequest { Count = 3, Offset = 6, Filters = new[] { "Duration:Short", "Resolution:High" }, SortBy = ApiHelper.VideoSortOption.Relevance };
 
-			Assert.Equal("&Video.Count=3&Video.Offset=6&Video.Filters=Duration:Short&Video.Filters=Resolution:High", request.ToQueryString());
+			Assert.Equal("&Video.Count=3&Video.Offset=6&Video.Filters=Duration:Short&Video.Filters=Resolution:High&Video.SortBy=Relevance", request.ToQueryString());
 		}
 
 		[Fact]

@@ -91,6 +91,7 @@ namespace Bing.Tests
 			Assert.Equal("AA 100", response.Results[0].Title);
 			Assert.Null(response.Results[0].Encarta);
 			Assert.Equal("AA", flight.AirlineCode);
+			Assert.Equal("American Airlines", flight.AirlineName);
 			Assert.Equal("100", flight.FlightNumber);
 			Assert.Equal(3u, flight.StatusCode);
 			Assert.Equal(-5, flight.DataFreshness);
