@@ -73,7 +73,7 @@ namespace BingService
 			string appId = query["AppId"];
 			string text = query["Query"];
 			string sources = query["Sources"] ?? "";
-			XElement response = new XElement(bing("SearchResponse"), new XAttribute("Version", "2.2"),
+			XElement response = new XElement(bing("SearchResponse"),
 				new XElement(bing("Query"), new XElement(bing("SearchTerms"), text)));
 
 			if (string.IsNullOrWhiteSpace(appId))
@@ -81,7 +81,7 @@ namespace BingService
 			if (string.IsNullOrWhiteSpace(text))
 				return withError(response, "SearchRequest.Query", text, "Parameter has invalid value.");
 
-			foreach (string source in sources.Split(new[] { ' ', ',', '+' }, StringSplitOptions.RemoveEmptyEntries))
+			foreach (string source in sources.Split(' '))
 			{
 				if (source.Equals("Spell", StringComparison.OrdinalIgnoreCase))
 					spell(response, text, query["Market"] ?? "en-US");
@@ -125,14 +125,11 @@ namespace BingService
 			corrected.Append(text, done, text.Length - done);
 
 			XNamespace ns = ApiHelper.SpellNs;
-			XElement spellElement = new XElement(ns + "Spell", new XElement(ns + "Total", 0));
-			if (corrected.ToString() != text)
-			{
-				spellElement.Element(ns + "Total").Value = "1";
-				spellElement.Add(new XElement(ns + "Results",
-					new XElement(ns + "SpellResult", new XElement(ns + "Value", corrected.ToString()))));
-			}
-			response.Add(spellElement);
+			if (corrected.ToString() == text)
+				response.Add(new XElement(ns + "Spell", new XElement(ns + "Total", 0)));
+			else
+				response.Add(new XElement(ns + "Spell", new XElement(ns + "Total", 1), new XElement(ns + "Results",
+					new XElement(ns + "SpellResult", new XElement(ns + "Value", corrected.ToString())))));
 		}
 
 		/// <summary>
@@ -162,17 +159,11 @@ namespace BingService
 		/// </summary>
 		private static XElement withError(XElement response, string parameter, string value, string message)
 		{
-			XElement errors = response.Element(bing("Errors"));
-			if (errors == null)
-			{
-				errors = new XElement(bing("Errors"));
-				response.Add(errors);
-			}
-			errors.Add(new XElement(bing("Error"),
+			response.Add(new XElement(bing("Errors"), new XElement(bing("Error"),
 				new XElement(bing("Code"), 1002),
 				new XElement(bing("Message"), message),
 				new XElement(bing("Parameter"), parameter),
-				new XElement(bing("Value"), value ?? "")));
+				new XElement(bing("Value"), value ?? ""))));
 			return response;
 		}
 
