@@ -73,7 +73,7 @@ namespace Bing
                     // Each tag adds a Name and a Value parameter next to each other, so the
                     // service can pair them by position. With two tags the keys repeat:
                     // "&Web.SearchTag.Name=a&Web.SearchTag.Value=1&Web.SearchTag.Name=b&Web.SearchTag.Value=2".
-                    s += string.Format("&Web.SearchTag.Name={0}&Web.SearchTag.Value={1}", searchTag.Name, searchTag.Value);
+                    s += string.Format("&Web.SearchTag.Name={0}&Web.SearchTag.Value={1}", System.Net.WebUtility.UrlEncode(searchTag.Name), System.Net.WebUtility.UrlEncode(searchTag.Value));
                 }
             }
             return s;

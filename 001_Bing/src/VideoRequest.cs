@@ -6,7 +6,7 @@ namespace Bing
 	/// The <see cref="VideoRequest" /> class is used to set additional parameters about a specific video request.
 	/// <seealso cref="ApiHelper.VideoSortOption" />
 	/// </summary>
-	[DebuggerDisplay("Filters: {Filters.ToString(), SortBy: {SortBy}")]
+	[DebuggerDisplay("Filters: {Filters.ToString()}, SortBy: {SortBy}")]
 	public class VideoRequest : IBingRequest
 	{
 		/// <summary>

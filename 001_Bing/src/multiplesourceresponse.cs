@@ -7,7 +7,7 @@ namespace Bing
     /// Multiple source response: holds the responses of every source type
     /// parsed from a single response element.
     /// </summary>
-    [DebuggerDisplay("Error Count: {Error.Count}")]
+    [DebuggerDisplay("Error Count: {Errors.Count}")]
     public class MultipleSourceResponse : SearchResponseBase
     {
         /// <summary>
