@@ -30,46 +30,46 @@ namespace Bing.Spell
             }
             else
             {
-                SearchRequest B = new SearchRequest { AppId = appID, Query = checkWord, Market = "en-US" };
-                SpellResponse R = API.Spell(B, new SpellRequest());
+                SearchRequest serviceArgs = new SearchRequest { AppId = appID, Query = checkWord, Market = "en-US" };
+                SpellResponse response = API.Spell(serviceArgs, new SpellRequest());
 
                 // On service errors the tick or cross from the previous check stays as it was.
-                if (R.Errors.Count > 0)
+                if (response.Errors.Count > 0)
                 {
                     MessageBox.Show(
-                        bingErrorMessage(R.Errors), "Bing.API Error",
+                        bingErrorMessage(response.Errors), "Bing.API Error",
                         MessageBoxButton.OK, MessageBoxImage.Hand);
                 }
                 else
                 {
                     // Zero results means the service offered no correction, so the word counts as
                     // correct; otherwise the first result's value is shown as the suggestion.
-                    updateImage(R.Total == 0);
-                    if (R.Total != 0)
-                        txtResults.Text = R.Results[0].Value;
+                    updateImage(response.Total == 0);
+                    if (response.Total != 0)
+                        txtResults.Text = response.Results[0].Value;
                 }
             }
         }
 
         static string bingErrorMessage(IEnumerable<Error> errors)
         {
-            StringBuilder S = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             // Errors are numbered from 1.
-            int N = 1;
+            int i = 1;
 
-            foreach (var E in errors)
+            foreach (var err in errors)
             {
-                S.AppendFormat("Error #{0}.\r\n", N);
-                S.AppendFormat("\tMessage: {0}\r\n", E.Message);
-                S.AppendFormat("\tCode: {0}\r\n", E.Code);
-                S.AppendFormat("\tHelpUrl: {0}\r\n", E.HelpUrl);
-                S.AppendFormat("\tParameter: {0}\r\n", E.Parameter);
-                S.AppendFormat("\tValue: {0}\r\n", E.Value);
+                sb.AppendFormat("Error #{0}.\r\n", i);
+                sb.AppendFormat("\tMessage: {0}\r\n", err.Message);
+                sb.AppendFormat("\tCode: {0}\r\n", err.Code);
+                sb.AppendFormat("\tHelpUrl: {0}\r\n", err.HelpUrl);
+                sb.AppendFormat("\tParameter: {0}\r\n", err.Parameter);
+                sb.AppendFormat("\tValue: {0}\r\n", err.Value);
 
-                N++;
+                i++;
             }
 
-            return S.ToString();
+            return sb.ToString();
         }
 
         private void updateImage(bool spelledCorrectly)
