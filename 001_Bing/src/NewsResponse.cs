@@ -76,7 +76,6 @@ namespace Bing
 			response.Offset = Bing.ApiHelper.GetElementValueOrDefault<uint>(container, "Offset", Bing.ApiHelper.NewsNs);
 			
 			XElement results = container.Element(XName.Get("Results", Bing.ApiHelper.NewsNs));
-			XElement elem;
 
 			// A missing Results element does not stop parsing, and related searches are still
 			// read.
@@ -86,8 +85,7 @@ namespace Bing
 				// direct children in NewsNs are taken, in document order.
 				foreach(var item in results.Elements(XName.Get("NewsResult", Bing.ApiHelper.NewsNs)))
 				{
-					elem = item;
-					response.Results.Add(new NewsResult(elem));
+					response.Results.Add(new NewsResult(item));
 				}
 			}
 
@@ -98,8 +96,7 @@ namespace Bing
 				// Related searches are read only from direct NewsRelatedSearch children in NewsNs.
 				foreach(var item in relatedSearches.Elements(XName.Get("NewsRelatedSearch", Bing.ApiHelper.NewsNs)))
 				{
-					elem = item;
-					response.RelatedSearches.Add(new NewsRelatedSearch(elem));
+					response.RelatedSearches.Add(new NewsRelatedSearch(item));
 				}
 			}
 			return response;
