@@ -688,12 +688,12 @@ namespace Bing
             s += string.Format("&Image.Offset={0}", Offset);
             if (Filters != null)
             {
-                foreach (string s2 in Filters)
+                foreach (string filter in Filters)
                 {
                     // Each filter repeats the same key, for example
                     // "&Image.Filters=Size:Small&Image.Filters=Color:Color". A null entry adds
                     // "&Image.Filters=".
-                    s += string.Format("&Image.Filters={0}", s2);
+                    s += string.Format("&Image.Filters={0}", filter);
                 }
             }
 

@@ -77,18 +77,18 @@ namespace Bing
 
 			// Only ImageResult children in ImageNs are read, in document order. Other elements
 			// under Results are ignored.
-			foreach(XElement element2 in results.Elements(XName.Get("ImageResult", Bing.ApiHelper.ImageNs)))
+			foreach(XElement imageResultElement in results.Elements(XName.Get("ImageResult", Bing.ApiHelper.ImageNs)))
 			{
 				ImageResult result = new ImageResult();
 
-				result.FileSize = Bing.ApiHelper.GetElementValueOrDefault<uint>(element2, "FileSize", Bing.ApiHelper.ImageNs);
-				result.Title = Bing.ApiHelper.GetElementValueOrDefault<string>(element2, "Title", Bing.ApiHelper.ImageNs);
-				result.MediaUrl = Bing.ApiHelper.GetElementValueOrDefault<string>(element2, "MediaUrl", Bing.ApiHelper.ImageNs);
-				result.Url = Bing.ApiHelper.GetElementValueOrDefault<string>(element2, "Url", Bing.ApiHelper.ImageNs);
-				result.DisplayUrl = Bing.ApiHelper.GetElementValueOrDefault<string>(element2, "DisplayUrl", Bing.ApiHelper.ImageNs);
-				result.Width = Bing.ApiHelper.GetElementValueOrDefault<uint>(element2, "Width", Bing.ApiHelper.ImageNs);
-				result.Height = Bing.ApiHelper.GetElementValueOrDefault<uint>(element2, "Height", Bing.ApiHelper.ImageNs);
-				result.ContentType = Bing.ApiHelper.GetElementValueOrDefault<string>(element2, "ContentType", Bing.ApiHelper.ImageNs);
+				result.FileSize = Bing.ApiHelper.GetElementValueOrDefault<uint>(imageResultElement, "FileSize", Bing.ApiHelper.ImageNs);
+				result.Title = Bing.ApiHelper.GetElementValueOrDefault<string>(imageResultElement, "Title", Bing.ApiHelper.ImageNs);
+				result.MediaUrl = Bing.ApiHelper.GetElementValueOrDefault<string>(imageResultElement, "MediaUrl", Bing.ApiHelper.ImageNs);
+				result.Url = Bing.ApiHelper.GetElementValueOrDefault<string>(imageResultElement, "Url", Bing.ApiHelper.ImageNs);
+				result.DisplayUrl = Bing.ApiHelper.GetElementValueOrDefault<string>(imageResultElement, "DisplayUrl", Bing.ApiHelper.ImageNs);
+				result.Width = Bing.ApiHelper.GetElementValueOrDefault<uint>(imageResultElement, "Width", Bing.ApiHelper.ImageNs);
+				result.Height = Bing.ApiHelper.GetElementValueOrDefault<uint>(imageResultElement, "Height", Bing.ApiHelper.ImageNs);
+				result.ContentType = Bing.ApiHelper.GetElementValueOrDefault<string>(imageResultElement, "ContentType", Bing.ApiHelper.ImageNs);
 
 				response.Results.Add(result);
 			}

@@ -67,36 +67,36 @@ namespace Bing
 
             // Only InstantAnswerResult children in the instant answer namespace are read; other
             // children are ignored and document order is kept.
-            foreach (System.Xml.Linq.XElement ianswerResultElement in resultsElement.Elements(System.Xml.Linq.XName.Get(@"InstantAnswerResult", ApiHelper.InstantAnswerNs)))
+            foreach (System.Xml.Linq.XElement instantAnswerResultElement in resultsElement.Elements(System.Xml.Linq.XName.Get(@"InstantAnswerResult", ApiHelper.InstantAnswerNs)))
             {
-                InstantAnswerResult profileResult = new InstantAnswerResult();
-                profileResult.Title = ApiHelper.GetElementValueOrDefault<string>(ianswerResultElement, "Title", ApiHelper.InstantAnswerNs);
-                profileResult.Url = ApiHelper.GetElementValueOrDefault<string>(ianswerResultElement, "Url", ApiHelper.InstantAnswerNs);
-                profileResult.ContentType = ApiHelper.GetElementValueOrDefault<string>(ianswerResultElement, "ContentType", ApiHelper.InstantAnswerNs);
-                profileResult.ClickThroughUrl = ApiHelper.GetElementValueOrDefault<string>(ianswerResultElement, "ClickThroughUrl", ApiHelper.InstantAnswerNs);
-                profileResult.Attribution = ApiHelper.GetElementValueOrDefault<string>(ianswerResultElement, "Attribution", ApiHelper.InstantAnswerNs);
-                var instantAnswerSpecificDataElement = ianswerResultElement.Element(System.Xml.Linq.XName.Get(@"InstantAnswerSpecificData", ApiHelper.InstantAnswerNs));
+                InstantAnswerResult instantAnswerResult = new InstantAnswerResult();
+                instantAnswerResult.Title = ApiHelper.GetElementValueOrDefault<string>(instantAnswerResultElement, "Title", ApiHelper.InstantAnswerNs);
+                instantAnswerResult.Url = ApiHelper.GetElementValueOrDefault<string>(instantAnswerResultElement, "Url", ApiHelper.InstantAnswerNs);
+                instantAnswerResult.ContentType = ApiHelper.GetElementValueOrDefault<string>(instantAnswerResultElement, "ContentType", ApiHelper.InstantAnswerNs);
+                instantAnswerResult.ClickThroughUrl = ApiHelper.GetElementValueOrDefault<string>(instantAnswerResultElement, "ClickThroughUrl", ApiHelper.InstantAnswerNs);
+                instantAnswerResult.Attribution = ApiHelper.GetElementValueOrDefault<string>(instantAnswerResultElement, "Attribution", ApiHelper.InstantAnswerNs);
+                var instantAnswerSpecificDataElement = instantAnswerResultElement.Element(System.Xml.Linq.XName.Get(@"InstantAnswerSpecificData", ApiHelper.InstantAnswerNs));
                 // Without InstantAnswerSpecificData the result is still added, with FlightStatus
                 // and Encarta left unset.
                 if (instantAnswerSpecificDataElement != null)
                 {
                     // Exact, case-sensitive match: any other ContentType, including null, takes
                     // the Encarta branch.
-                    if (profileResult.ContentType == "FlightStatus")
+                    if (instantAnswerResult.ContentType == "FlightStatus")
                     {
                         // The specific data lives in its own namespace, not the instant answer
                         // one; a missing child is passed on as null.
                         var flightStatusElement = instantAnswerSpecificDataElement.Element(System.Xml.Linq.XName.Get(@"FlightStatus", ApiHelper.FlightStatusNs));
-                        profileResult.FlightStatus = FlightStatus.ParseFlightStatus(flightStatusElement);
+                        instantAnswerResult.FlightStatus = FlightStatus.ParseFlightStatus(flightStatusElement);
                     }
                     else
                     {
                         var encartaElement = instantAnswerSpecificDataElement.Element(System.Xml.Linq.XName.Get(@"Encarta", ApiHelper.EncartaNs));
-                        profileResult.Encarta = Encarta.ParseEncarta(encartaElement);
+                        instantAnswerResult.Encarta = Encarta.ParseEncarta(encartaElement);
                     }
                 }
 
-                result.Results.Add(profileResult);
+                result.Results.Add(instantAnswerResult);
             }
 
             return result;

@@ -92,20 +92,20 @@ namespace Bing
                 return result;
             }
 
-            System.Xml.Linq.XElement phonebookResultsElement = element.Element(System.Xml.Linq.XName.Get(@"Phonebook", ApiHelper.PhonebookNs));
+            System.Xml.Linq.XElement phonebookElement = element.Element(System.Xml.Linq.XName.Get(@"Phonebook", ApiHelper.PhonebookNs));
             // With no Phonebook element the response comes back with zero Total and Offset and no
             // results.
-            if (phonebookResultsElement == null)
+            if (phonebookElement == null)
             {
                 return result;
             }
 
             // Total and Offset are read before the Results check, so they are kept even when no
             // Results element follows.
-            result.Total = ApiHelper.GetElementValueOrDefault<uint>(phonebookResultsElement, "Total", ApiHelper.PhonebookNs);
-            result.Offset = ApiHelper.GetElementValueOrDefault<uint>(phonebookResultsElement, "Offset", ApiHelper.PhonebookNs);
+            result.Total = ApiHelper.GetElementValueOrDefault<uint>(phonebookElement, "Total", ApiHelper.PhonebookNs);
+            result.Offset = ApiHelper.GetElementValueOrDefault<uint>(phonebookElement, "Offset", ApiHelper.PhonebookNs);
 
-            System.Xml.Linq.XElement resultsElement = phonebookResultsElement.Element(System.Xml.Linq.XName.Get(@"Results", ApiHelper.PhonebookNs));
+            System.Xml.Linq.XElement resultsElement = phonebookElement.Element(System.Xml.Linq.XName.Get(@"Results", ApiHelper.PhonebookNs));
             if (resultsElement == null)
             {
                 return result;
